@@ -9,6 +9,6 @@ namespace Talrotro.Util.ServiceAdapters
     {
         void OnOnewayMessageReceived(IDictionary<string, string> onewayMessage);
 
-        void OnRequestMessageReceived(object requestCorrelator, IDictionary<string, string> onewayMessage);
+        void OnRequestMessageReceived(object requestCorrelator, IDictionary<string, string> requestMessage);
     }
 }

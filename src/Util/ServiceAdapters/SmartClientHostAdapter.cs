@@ -30,9 +30,9 @@ namespace Talrotro.Util.ServiceAdapters
             this.Dispatch(state => this._messageServiceEventSink.OnOnewayMessageReceived(onewayMessage));
         }
 
-        public void OnRequestMessageReceived(object requestCorrelator, IDictionary<string, string> onewayMessage)
+        public void OnRequestMessageReceived(object requestCorrelator, IDictionary<string, string> requestMessage)
         {
-            this.Dispatch(state => this._messageServiceEventSink.OnRequestMessageReceived(requestCorrelator, onewayMessage));
+            this.Dispatch(state => this._messageServiceEventSink.OnRequestMessageReceived(requestCorrelator, requestMessage));
         }
 
         public void SendResponseMessage(object requestCorrelator, IDictionary<string, string> responseMessage)

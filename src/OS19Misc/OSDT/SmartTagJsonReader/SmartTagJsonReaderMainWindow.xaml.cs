@@ -46,13 +46,13 @@ namespace Talrotro.OfficeTools.SmartTagJsonReader
             //Not Implemented.
         }
 
-        public void OnRequestMessageReceived(object requestCorrelator, IDictionary<string, string> onewayMessage)
+        public void OnRequestMessageReceived(object requestCorrelator, IDictionary<string, string> requestMessage)
         {
             IDictionary<string, string> responseMessage = new Dictionary<string, string>();
             string webServiceJson;
             string success = "false";
 
-            if (onewayMessage.TryGetValue(UserInterfaceHostMessages.ReservedKeySmartTagWriteJson, out webServiceJson))
+            if (requestMessage.TryGetValue(UserInterfaceHostMessages.ReservedKeySmartTagWriteJson, out webServiceJson))
             {
                 if (!string.IsNullOrEmpty(webServiceJson))
                 {
@@ -84,7 +84,7 @@ namespace Talrotro.OfficeTools.SmartTagJsonReader
                     }
                 }
             }
-            else if (onewayMessage.TryGetValue(UserInterfaceHostMessages.ReservedKeySmartTagReadJson, out webServiceJson))
+            else if (requestMessage.TryGetValue(UserInterfaceHostMessages.ReservedKeySmartTagReadJson, out webServiceJson))
             {
                 SmartTagMenu userMenu = SmartTagMenuWebServiceSerializer.DeserilializeSmartTagMenu();
                 SmartTagMenu defaultMenu = SmartTagMenuSerializer.DefaultMenu;
